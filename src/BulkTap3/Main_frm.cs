@@ -608,5 +608,100 @@ namespace BulkTap3
             this.bulkprocessing.RunWorkerAsync(FilesList);
         }
         #endregion
+
+        #region Individual_file_editor
+        private void Open_File(string filename)
+        {
+            Opend_Filename = filename;
+            ChangesList.Clear();
+            B_tree.Nodes.Clear();
+            M_branch_tree.Nodes.Clear();
+            M_branch_tree.Nodes.Add(functions.Main_Tree(filename));
+            M_branch_tree.ExpandAll();
+            Findfrm.TreeNode(M_branch_tree, B_tree, Opend_Filename, ChangesList);
+        }
+
+        private void openToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (OFD.ShowDialog() == DialogResult.OK) Open_File(OFD.FileName);
+        }
+
+        private void M_branch_tree_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            B_tree.Nodes.Clear();
+            B_tree.Nodes.Add(functions.Branch_Tree(Opend_Filename, e.Node.Tag.ToString(), ChangesList));
+            B_tree.ExpandAll();
+        }
+
+        private void searchToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Findfrm.TopLevel = false;
+            Findfrm.Dock = DockStyle.Fill;
+            Tools_sliters.Panel2.Controls.Add(Findfrm);
+            Findfrm.Show();
+            Findfrm.BringToFront();
+        }
+
+        private void saveToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Save_File(Opend_Filename);
+        }
+
+        private void saveAsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (SFD.ShowDialog() == DialogResult.OK) Save_File(SFD.FileName);
+        }
+
+        private void Save_File(string path)
+        {
+            functions.Save(Opend_Filename, path, ChangesList);
+            Open_File(path);
+        }
+        #endregion
+
+        #region Mass_files
+        private void bulkprocessing_DoWork(object sender, DoWorkEventArgs e)
+        {
+            List<string> FilesList = (List<string>)e.Argument;
+            CheckBox[] events = { Filter_cb1, Filter_cb2, Filter_cb3, Filter_cb4, Filter_cb5, Filter_cb6, Filter_cb7, Filter_cb8, Filter_cb9 };
+            for (int i = 0; i < FilesList.Count; i++)
+            {
+                string file = FilesList[i];
+                functions.Element tap = functions.Read(file);
+                List<functions.Element> calls = functions.Item(tap, 3).Items;
+                if (Filter_cb.Checked)
+                    calls.RemoveAll(call => !Array.Exists(events, cb => cb.Checked && cb.Text == functions.Name(call.Tag)));
+                if (FR_cb.Checked)
+                    functions.Replace_Values(tap, functions.Key(child_Iden_cb.Text), functions.Key(perant_iden_cb.Text), find_txt.Text, replace_txt.Text);
+                if (FAT_cb.Checked)
+                    functions.Set(functions.Item(functions.Item(tap, 4), 107), 16, LTStxt.Text);
+                if (Mirge_cb.Checked)
+                    foreach (TreeNode node in merge_tree.Nodes)
+                        if (Path.GetFullPath(node.Text) == Path.GetFullPath(file))
+                            foreach (TreeNode child in node.Nodes)
+                                if (child.Checked) calls.AddRange(functions.Item(functions.Read(child.Text), 3).Items);
+                if (CalcAudit_cb.Checked) functions.Calc_Audit(tap);
+                File.WriteAllBytes(file, functions.Encode(tap));
+                bulkprocessing.ReportProgress((i + 1) * 100 / FilesList.Count, file);
+                if (Split_cb.Checked)
+                    foreach (DataGridViewRow row in Split_DGV.Rows)
+                        if (true.Equals(row.Cells[0].Value) && Path.GetFullPath(row.Cells[1].Value.ToString()) == Path.GetFullPath(file))
+                            foreach (string written in functions.Split(tap, file, Split_rb1.Checked, row.Cells[2].Value.ToString(), row.Cells[3].Value.ToString()))
+                                bulkprocessing.ReportProgress((i + 1) * 100 / FilesList.Count, written);
+            }
+        }
+
+        private void bulkprocessing_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            TotalProcessBar.Value = e.ProgressPercentage;
+            FileInfo fi = new FileInfo((string)e.UserState);
+            Result_LV.Items.Add(new ListViewItem(new string[] { fi.Name, fi.DirectoryName, fi.Length / 1024 + " Kb" }));
+        }
+
+        private void bulkprocessing_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            StatusLbl.Text = e.Error == null ? "Status:Done" : "Status:" + e.Error.Message;
+        }
+        #endregion
     }
 }

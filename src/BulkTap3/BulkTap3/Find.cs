@@ -20,8 +20,8 @@ namespace BulkTap3
         private MetroFramework.Controls.MetroLabel label1;
         private System.Windows.Forms.TextBox find_txt;
         private System.Windows.Forms.TextBox replace_txt;
-        private System.Windows.Forms.ComboBox perant_iden_cb;
-        private System.Windows.Forms.ComboBox child_Iden_cb;
+        internal System.Windows.Forms.ComboBox perant_iden_cb;
+        internal System.Windows.Forms.ComboBox child_Iden_cb;
         private MetroFramework.Controls.MetroButton Findbtn;
         private MetroFramework.Controls.MetroButton replacebtn;
         private MetroFramework.Controls.MetroButton removebtn;

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace BulkTap3
+{
+    public class FilterIMEI : Form
+    {
+    }
+}
