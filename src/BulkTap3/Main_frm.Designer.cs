@@ -488,6 +488,7 @@ namespace BulkTap3
             this.Split_DGV.CellEndEdit += new DataGridViewCellEventHandler(this.Split_DGV_CellEndEdit);
             this.Split_DGV.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(this.Split_DGV_EditingControlShowing);
             this.dataGridViewTextBoxColumn1.HeaderText = "File";
+            this.dataGridViewTextBoxColumn1.FillWeight = 250;
             this.part.HeaderText = "Parts";
             this.start_sqe.HeaderText = "Start sequences";
             // 

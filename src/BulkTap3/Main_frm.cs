@@ -631,6 +631,7 @@ namespace BulkTap3
             B_tree.Nodes.Clear();
             B_tree.Nodes.Add(functions.Branch_Tree(Opend_Filename, e.Node.Tag.ToString(), ChangesList));
             B_tree.ExpandAll();
+            B_tree.Nodes[0].EnsureVisible();
         }
 
         private void searchToolStripMenuItem_Click(object sender, EventArgs e)

@@ -159,7 +159,10 @@ namespace BulkTap3
                 }
                 int length = data[pos++];
                 if ((length & 0x80) != 0)
-                    for (int n = length & 0x7F, i = length = 0; i < n; i++) length = (length << 8) | data[pos++];
+                {
+                    int count = length & 0x7F;
+                    for (length = 0; count > 0; count--) length = (length << 8) | data[pos++];
+                }
                 element.End = pos + length;
                 if (constructed) element.Items = Decode(data, pos, element.End);
                 else
