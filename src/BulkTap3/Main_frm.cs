@@ -694,6 +694,7 @@ namespace BulkTap3
 
         private void bulkprocessing_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
+            TotalProcessBar.Maximum = 100;
             TotalProcessBar.Value = e.ProgressPercentage;
             FileInfo fi = new FileInfo((string)e.UserState);
             Result_LV.Items.Add(new ListViewItem(new string[] { fi.Name, fi.DirectoryName, fi.Length / 1024 + " Kb" }));
