@@ -304,10 +304,14 @@ namespace BulkTap3
 
         private static string Value_Text(Element element, List<Changes> changes)
         {
-            string text = To_Text(element);
-            foreach (Changes change in changes)
-                if (change.type == 0 && change.identifer_start == element.Start) text = change.New_Value;
-            return text;
+            return Replaced(element, changes) ?? To_Text(element);
+        }
+
+        // The latest New_Value given to that element, or null.
+        private static string Replaced(Element element, List<Changes> changes)
+        {
+            int last = changes.FindLastIndex(change => change.type == 0 && change.identifer_start == element.Start);
+            return last < 0 ? null : changes[last].New_Value;
         }
 
         private static bool Removed(Element element, List<Changes> changes)
@@ -359,9 +363,7 @@ namespace BulkTap3
             element.Items.RemoveAll(item => Removed(item, changes));
             foreach (Element item in element.Items)
                 if (item.Items != null) Apply(item, changes);
-                else
-                    foreach (Changes change in changes)
-                        if (change.type == 0 && change.identifer_start == item.Start) item.Value = From_Text(item.Tag, change.New_Value);
+                else if (Replaced(item, changes) != null) item.Value = From_Text(item.Tag, Replaced(item, changes));
         }
         #endregion
 
