@@ -64,6 +64,14 @@ namespace BulkTap3.Tests
                 Assert.Empty(functions.Find_by_identifier(calls, 129, "262019999999999", file, changes));
                 Assert.Null(functions.FindNameInTreeView(Get<TreeView>(form, "B_tree").Nodes[0], "Imsi:        262019999999999"));
                 Assert.Equal(new[] { 0, 0, 1 }, changes.Select(change => change.type));
+
+                Get<TextBox>(find, "find_txt").Text = "262015555555555";
+                Click(find, "Findbtn_Click");
+                TreeView branch = Get<TreeView>(form, "B_tree");
+                branch.SelectedNode = branch.Nodes[0].Nodes[0];
+                Answer(() => Click(find, "removebtn_Click"), "OK");
+                Assert.Null(functions.FindNameInTreeView(branch.Nodes[0], "Imsi:        262015555555555"));
+                Assert.Equal(129, changes.Last().identifer);
             }
         }
 

@@ -44,6 +44,24 @@ namespace BulkTap3.Tests
             return form;
         }
 
+        // Answers the dialogs that a step opens, in turn, with the button of that text; any further dialog fails the test.
+        public static void Answer(Action step, params string[] buttons)
+        {
+            int answered = 0;
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Modal);
+                if (dialog == null) return;
+                if (answered < buttons.Length) dialog.Controls.OfType<Button>().First(button => button.Text == buttons[answered]).PerformClick();
+                else dialog.DialogResult = DialogResult.Cancel;
+                answered++;
+            };
+            timer.Start();
+            try { step(); } finally { timer.Stop(); }
+            Assert.Equal(buttons.Length, answered);
+        }
+
         public static string[] Texts(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().Select(node => node.Text).ToArray();
 
         // The values of every element of that tag, in file order, as dump_tap.py shows them.

@@ -207,11 +207,11 @@ namespace BulkTap3
                     if (replace_txt.Text != text[1].TrimStart())
                         Changes.Add(change);
                 }
+
+
+                Found_nodes.Clear();
+                reset();
             }
-
-
-            Found_nodes.Clear();
-            reset();
         }
 
         private void reset()
@@ -227,7 +227,7 @@ namespace BulkTap3
 
         private void removebtn_Click(object sender, EventArgs e)
         {
-            if (next >= Found_nodes.Count) { }
+            if (next > Found_nodes.Count) { }
             else
             {
 
