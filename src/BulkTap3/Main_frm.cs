@@ -217,6 +217,7 @@ namespace BulkTap3
             Rectangle rect = new Rectangle(50, 100, 150, 150);
             g = CreateGraphics();
             g.DrawRectangle(System.Drawing.Pens.Red, rect);
+            g.Dispose();
         }
 
         private void FunctionSplit_SplitterMoved(object sender, SplitterEventArgs e)
@@ -288,16 +289,16 @@ namespace BulkTap3
         #region Buttons
         private void Note_create_btn_Click(object sender, EventArgs e)
         {
-            fldbd.ShowDialog();
+            if (fldbd.ShowDialog() != DialogResult.OK) return;
             string type;
             if (Note_Type_op1.Checked) type = "CD";
             else type = "TD";
             type = type + Note_sender_txt.Text;
             type = type + Note_recip_txt.Text;
             int Seqfrom;
-            if (!int.TryParse(Note_seq_from_txt.Text, out Seqfrom)) MessageBox.Show("Error in Sequance");
+            if (!int.TryParse(Note_seq_from_txt.Text, out Seqfrom)) { MessageBox.Show("Error in Sequance"); return; }
             int Seqto;
-            if (!int.TryParse(Note_seq_to_txt.Text, out Seqto)) MessageBox.Show("Error in Sequance");
+            if (!int.TryParse(Note_seq_to_txt.Text, out Seqto) || Seqto < Seqfrom) { MessageBox.Show("Error in Sequance"); return; }
             DateTime time = DateTime.Now.AddDays(-2);
             TotalProcessBar.Maximum = Seqto - Seqfrom + 1;
             TotalProcessBar.Value = 0;
@@ -314,6 +315,8 @@ namespace BulkTap3
         private void Split_DGV_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             TextBox tb = e.Control as TextBox;
+            e.Control.KeyPress -= new KeyPressEventHandler(Column1_KeyPress);
+            e.Control.KeyPress -= new KeyPressEventHandler(Column2_KeyPress);
 
             if (Split_DGV.CurrentCell.ColumnIndex == 2)
             {
@@ -373,7 +376,7 @@ namespace BulkTap3
                 if (c == ',') containcount++;
             }
             int partscount = 0;
-            if (Split_rb1.Checked) partscount = int.Parse(Split_DGV.CurrentRow.Cells[2].Value.ToString());
+            if (Split_rb1.Checked) int.TryParse(Convert.ToString(Split_DGV.CurrentRow.Cells[2].Value), out partscount);
             else partscount = 2;
             if ((sender as TextBox).Text.Length > 0)
             {
@@ -428,8 +431,8 @@ namespace BulkTap3
 
         private void Notificaton_file_op3_Click(object sender, EventArgs e)
         {
-            fldbd.ShowDialog();
-            OFD.ShowDialog();
+            if (fldbd.ShowDialog() != DialogResult.OK) return;
+            if (OFD.ShowDialog() != DialogResult.OK) return;
             if (File.Exists(OFD.FileName))
             {
                 using (StreamReader sr = File.OpenText(OFD.FileName))
@@ -444,6 +447,7 @@ namespace BulkTap3
                     while ((lines = sr.ReadLine()) != null)
                     {
                         string[] s1 = lines.Split(new char[] { ',' });
+                        if (s1.Length < 3) continue;
                         if (s1[0].Length == 17)
                         {
                             type = s1[0].Substring(0, 2);
@@ -503,7 +507,7 @@ namespace BulkTap3
                     //split grid row
                     Split_DGV.Rows.Add(new object[] { false, sFile[i], "", "" });
 
-                    File_count_lbl.Text = "File(s) Count: " + sFile.Length;
+                    File_count_lbl.Text = "File(s) Count: " + Input_LV.Items.Count;
 
                 }
             }
@@ -598,6 +602,7 @@ namespace BulkTap3
 
         private void Process_Click(object sender, EventArgs e)
         {
+            if (bulkprocessing.IsBusy) return;
             StatusLbl.Text = "Status:Processing..";
             // start the background processing
             List<string> FilesList = new List<string>();
@@ -665,29 +670,47 @@ namespace BulkTap3
         {
             List<string> FilesList = (List<string>)e.Argument;
             CheckBox[] events = { Filter_cb1, Filter_cb2, Filter_cb3, Filter_cb4, Filter_cb5, Filter_cb6, Filter_cb7, Filter_cb8, Filter_cb9 };
+            // the options are read once, on the UI thread that owns them; texts: field, group, find, replace with, timestamp
+            bool filter = false, replace = false, timestamp = false, merge = false, audit = false, split = false, parts = false;
+            string[] texts = null;
+            List<string> kept = new List<string>();
+            List<string[]> merged = new List<string[]>();
+            List<object[]> splits = new List<object[]>();
+            Invoke((MethodInvoker)delegate
+            {
+                filter = Filter_cb.Checked; replace = FR_cb.Checked; timestamp = FAT_cb.Checked; merge = Mirge_cb.Checked;
+                audit = CalcAudit_cb.Checked; split = Split_cb.Checked; parts = Split_rb1.Checked;
+                texts = new[] { child_Iden_cb.Text, perant_iden_cb.Text, find_txt.Text, replace_txt.Text, LTStxt.Text };
+                foreach (CheckBox cb in events)
+                    if (cb.Checked) kept.Add(cb.Text);
+                foreach (TreeNode node in merge_tree.Nodes)
+                    foreach (TreeNode child in node.Nodes)
+                        if (child.Checked) merged.Add(new[] { node.Text, child.Text });
+                foreach (DataGridViewRow row in Split_DGV.Rows)
+                    if (true.Equals(row.Cells[0].Value)) splits.Add(new[] { row.Cells[1].Value, row.Cells[2].Value, row.Cells[3].Value });
+            });
             for (int i = 0; i < FilesList.Count; i++)
             {
                 string file = FilesList[i];
                 functions.Element tap = functions.Read(file);
                 List<functions.Element> calls = functions.Item(tap, 3).Items;
-                if (Filter_cb.Checked)
-                    calls.RemoveAll(call => !Array.Exists(events, cb => cb.Checked && cb.Text == functions.Name(call.Tag)));
-                if (FR_cb.Checked)
-                    functions.Replace_Values(tap, functions.Key(child_Iden_cb.Text), functions.Key(perant_iden_cb.Text), find_txt.Text, replace_txt.Text);
-                if (FAT_cb.Checked)
-                    functions.Set(functions.Item(functions.Item(tap, 4), 107), 16, LTStxt.Text);
-                if (Mirge_cb.Checked)
-                    foreach (TreeNode node in merge_tree.Nodes)
-                        if (Path.GetFullPath(node.Text) == Path.GetFullPath(file))
-                            foreach (TreeNode child in node.Nodes)
-                                if (child.Checked) calls.AddRange(functions.Item(functions.Read(child.Text), 3).Items);
-                if (CalcAudit_cb.Checked) functions.Calc_Audit(tap);
+                if (filter)
+                    calls.RemoveAll(call => !kept.Contains(functions.Name(call.Tag)));
+                if (replace)
+                    functions.Replace_Values(tap, functions.Key(texts[0]), functions.Key(texts[1]), texts[2], texts[3]);
+                if (timestamp)
+                    functions.Set(functions.Item(functions.Item(tap, 4), 107), 16, texts[4]);
+                if (merge)
+                    foreach (string[] pair in merged)
+                        if (Path.GetFullPath(pair[0]) == Path.GetFullPath(file))
+                            calls.AddRange(functions.Item(functions.Read(pair[1]), 3).Items);
+                if (audit) functions.Calc_Audit(tap);
                 File.WriteAllBytes(file, functions.Encode(tap));
                 bulkprocessing.ReportProgress((i + 1) * 100 / FilesList.Count, file);
-                if (Split_cb.Checked)
-                    foreach (DataGridViewRow row in Split_DGV.Rows)
-                        if (true.Equals(row.Cells[0].Value) && Path.GetFullPath(row.Cells[1].Value.ToString()) == Path.GetFullPath(file))
-                            foreach (string written in functions.Split(tap, file, Split_rb1.Checked, row.Cells[2].Value.ToString(), row.Cells[3].Value.ToString()))
+                if (split)
+                    foreach (object[] row in splits)
+                        if (Path.GetFullPath(row[0].ToString()) == Path.GetFullPath(file))
+                            foreach (string written in functions.Split(tap, file, parts, row[1].ToString(), row[2].ToString()))
                                 bulkprocessing.ReportProgress((i + 1) * 100 / FilesList.Count, written);
             }
         }

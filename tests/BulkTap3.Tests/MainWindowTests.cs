@@ -64,5 +64,30 @@ namespace BulkTap3.Tests
             Assert.Equal(new[] { "20261212101010", "20261212101010", "20261212101010" }, Values(note, 16));
             Assert.Matches(@"^[+-]\d{4}$", functions.Text(functions.Item(note, 227), 231));
         }
+
+        [Fact]
+        public void NotificationButtonsStopAtACancelOrABadSequenceAndSkipShortLines()
+        {
+            string dir = Path.GetDirectoryName(Samples("CDAAAAABBBBB00001")[0]);
+            string list = Path.Combine(dir, "notes.txt");
+            File.WriteAllLines(list, new[] { "CDAAAAABBBBB00007,3,12", "" });
+            using (Main_frm form = Shown())
+            {
+                Get<TextBox>(form, "Note_sender_txt").Text = "AAAAA";
+                Get<TextBox>(form, "Note_recip_txt").Text = "BBBBB";
+                Get<TextBox>(form, "Note_seq_from_txt").Text = "5";
+                Get<TextBox>(form, "Note_seq_to_txt").Text = "3";
+                Answer(() => Click(form, "Note_create_btn_Click"), "Cancel");
+                Answer(() => Click(form, "Notificaton_file_op3_Click"), "Cancel");
+                Get<FolderBrowserDialog>(form, "fldbd").SelectedPath = dir;
+                Answer(() => Click(form, "Note_create_btn_Click"), "OK", "OK");
+                Get<TextBox>(form, "Note_seq_from_txt").Text = "x";
+                Answer(() => Click(form, "Note_create_btn_Click"), "OK", "OK");
+                Get<OpenFileDialog>(form, "OFD").FileName = list;
+                Answer(() => Click(form, "Notificaton_file_op3_Click"), "OK", "Open", "OK");
+            }
+            Assert.Equal(new[] { "CDAAAAABBBBB00001", "CDAAAAABBBBB00007", "notes.txt" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(name => name));
+            Assert.Equal("00007", functions.Text(functions.Read(Path.Combine(dir, "CDAAAAABBBBB00007")), 109));
+        }
     }
 }

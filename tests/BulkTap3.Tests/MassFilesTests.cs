@@ -43,6 +43,7 @@ namespace BulkTap3.Tests
             {
                 Get<ListView>(form, "Input_LV").Items[1].Checked = false;
                 Tick(form, "Filter_cb", "Filter_cb1", "CalcAudit_cb");
+                Get<Button>(form, "Process").PerformClick();
                 Process(form);
                 Assert.Equal(new[] { "CDAAAAABBBBB00001" }, Get<ListView>(form, "Result_LV").Items.Cast<ListViewItem>().Select(item => item.Text));
             }
@@ -79,7 +80,14 @@ namespace BulkTap3.Tests
             string[] files = Samples("CDAAAAABBBBB00001");
             using (Main_frm form = Listed(files))
             {
-                DataGridViewRow row = Get<DataGridView>(form, "Split_DGV").Rows[0];
+                DataGridView grid = Get<DataGridView>(form, "Split_DGV");
+                DataGridViewRow row = grid.Rows[0];
+                grid.CurrentCell = row.Cells[3];
+                grid.BeginEdit(true);
+                KeyPressEventArgs comma = new KeyPressEventArgs(',');
+                Call(grid.EditingControl, "OnKeyPress", comma);
+                Assert.False(comma.Handled);
+                grid.EndEdit();
                 row.Cells[0].Value = true;
                 row.Cells[2].Value = "2";
                 row.Cells[3].Value = "10,11";
