@@ -670,24 +670,25 @@ namespace BulkTap3
         {
             List<string> FilesList = (List<string>)e.Argument;
             CheckBox[] events = { Filter_cb1, Filter_cb2, Filter_cb3, Filter_cb4, Filter_cb5, Filter_cb6, Filter_cb7, Filter_cb8, Filter_cb9 };
-            // the options are read once, on the UI thread that owns them; texts: field, group, find, replace with, timestamp
-            bool filter = false, replace = false, timestamp = false, merge = false, audit = false, split = false, parts = false;
-            string[] texts = null;
+            // the options are read once, on the UI thread that owns them
+            bool filter = false, replace = false, timestamp = false, audit = false, parts = false;
+            string field = null, group = null, find = null, with = null, stamp = null;
             List<string> kept = new List<string>();
             List<string[]> merged = new List<string[]>();
             List<object[]> splits = new List<object[]>();
             Invoke((MethodInvoker)delegate
             {
-                filter = Filter_cb.Checked; replace = FR_cb.Checked; timestamp = FAT_cb.Checked; merge = Mirge_cb.Checked;
-                audit = CalcAudit_cb.Checked; split = Split_cb.Checked; parts = Split_rb1.Checked;
-                texts = new[] { child_Iden_cb.Text, perant_iden_cb.Text, find_txt.Text, replace_txt.Text, LTStxt.Text };
+                filter = Filter_cb.Checked; replace = FR_cb.Checked; timestamp = FAT_cb.Checked; audit = CalcAudit_cb.Checked; parts = Split_rb1.Checked;
+                field = child_Iden_cb.Text; group = perant_iden_cb.Text; find = find_txt.Text; with = replace_txt.Text; stamp = LTStxt.Text;
                 foreach (CheckBox cb in events)
                     if (cb.Checked) kept.Add(cb.Text);
-                foreach (TreeNode node in merge_tree.Nodes)
-                    foreach (TreeNode child in node.Nodes)
-                        if (child.Checked) merged.Add(new[] { node.Text, child.Text });
-                foreach (DataGridViewRow row in Split_DGV.Rows)
-                    if (true.Equals(row.Cells[0].Value)) splits.Add(new[] { row.Cells[1].Value, row.Cells[2].Value, row.Cells[3].Value });
+                if (Mirge_cb.Checked)
+                    foreach (TreeNode node in merge_tree.Nodes)
+                        foreach (TreeNode child in node.Nodes)
+                            if (child.Checked) merged.Add(new[] { node.Text, child.Text });
+                if (Split_cb.Checked)
+                    foreach (DataGridViewRow row in Split_DGV.Rows)
+                        if (true.Equals(row.Cells[0].Value)) splits.Add(new[] { row.Cells[1].Value, row.Cells[2].Value, row.Cells[3].Value });
             });
             for (int i = 0; i < FilesList.Count; i++)
             {
@@ -697,21 +698,19 @@ namespace BulkTap3
                 if (filter)
                     calls.RemoveAll(call => !kept.Contains(functions.Name(call.Tag)));
                 if (replace)
-                    functions.Replace_Values(tap, functions.Key(texts[0]), functions.Key(texts[1]), texts[2], texts[3]);
+                    functions.Replace_Values(tap, functions.Key(field), functions.Key(group), find, with);
                 if (timestamp)
-                    functions.Set(functions.Item(functions.Item(tap, 4), 107), 16, texts[4]);
-                if (merge)
-                    foreach (string[] pair in merged)
-                        if (Path.GetFullPath(pair[0]) == Path.GetFullPath(file))
-                            calls.AddRange(functions.Item(functions.Read(pair[1]), 3).Items);
+                    functions.Set(functions.Item(functions.Item(tap, 4), 107), 16, stamp);
+                foreach (string[] pair in merged)
+                    if (Path.GetFullPath(pair[0]) == Path.GetFullPath(file))
+                        calls.AddRange(functions.Item(functions.Read(pair[1]), 3).Items);
                 if (audit) functions.Calc_Audit(tap);
                 File.WriteAllBytes(file, functions.Encode(tap));
                 bulkprocessing.ReportProgress((i + 1) * 100 / FilesList.Count, file);
-                if (split)
-                    foreach (object[] row in splits)
-                        if (Path.GetFullPath(row[0].ToString()) == Path.GetFullPath(file))
-                            foreach (string written in functions.Split(tap, file, parts, row[1].ToString(), row[2].ToString()))
-                                bulkprocessing.ReportProgress((i + 1) * 100 / FilesList.Count, written);
+                foreach (object[] row in splits)
+                    if (Path.GetFullPath(row[0].ToString()) == Path.GetFullPath(file))
+                        foreach (string written in functions.Split(tap, file, parts, row[1].ToString(), row[2].ToString()))
+                            bulkprocessing.ReportProgress((i + 1) * 100 / FilesList.Count, written);
             }
         }
 

@@ -68,7 +68,7 @@ namespace BulkTap3.Tests
                 Get<TextBox>(find, "find_txt").Text = "262015555555555";
                 Click(find, "Findbtn_Click");
                 TreeView branch = Get<TreeView>(form, "B_tree");
-                branch.SelectedNode = branch.Nodes[0].Nodes[0];
+                branch.SelectedNode = branch.Nodes[0].Nodes[1];
                 Answer(() => Click(find, "removebtn_Click"), "OK");
                 Assert.Null(functions.FindNameInTreeView(branch.Nodes[0], "Imsi:        262015555555555"));
                 Assert.Equal(129, changes.Last().identifer);
