@@ -315,39 +315,39 @@ namespace BulkTap3
         private void Split_DGV_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             TextBox tb = e.Control as TextBox;
-            e.Control.KeyPress -= new KeyPressEventHandler(Column1_KeyPress);
-            e.Control.KeyPress -= new KeyPressEventHandler(Column2_KeyPress);
+            e.Control.KeyPress -= new KeyPressEventHandler(part_KeyPress);
+            e.Control.KeyPress -= new KeyPressEventHandler(start_sqe_KeyPress);
 
             if (Split_DGV.CurrentCell.ColumnIndex == 2)
             {
-                e.Control.KeyPress += new KeyPressEventHandler(Column1_KeyPress);
+                e.Control.KeyPress += new KeyPressEventHandler(part_KeyPress);
 
                 if (tb != null)
                 {
-                    tb.KeyPress -= Column2_KeyPress;
-                    tb.KeyPress += new KeyPressEventHandler(Column1_KeyPress);
+                    tb.KeyPress -= start_sqe_KeyPress;
+                    tb.KeyPress += new KeyPressEventHandler(part_KeyPress);
                 }
 
 
-                e.Control.KeyPress -= new KeyPressEventHandler(Column1_KeyPress);
+                e.Control.KeyPress -= new KeyPressEventHandler(part_KeyPress);
             }
 
             if (Split_DGV.CurrentCell.ColumnIndex == 3)
             {
-                e.Control.KeyPress += new KeyPressEventHandler(Column2_KeyPress);
+                e.Control.KeyPress += new KeyPressEventHandler(start_sqe_KeyPress);
 
                 if (tb != null)
                 {
-                    tb.KeyPress -= Column1_KeyPress;
-                    tb.KeyPress += new KeyPressEventHandler(Column2_KeyPress);
+                    tb.KeyPress -= part_KeyPress;
+                    tb.KeyPress += new KeyPressEventHandler(start_sqe_KeyPress);
                 }
 
 
-                e.Control.KeyPress -= new KeyPressEventHandler(Column2_KeyPress);
+                e.Control.KeyPress -= new KeyPressEventHandler(start_sqe_KeyPress);
             }
         }
 
-        private void Column1_KeyPress(object sender, KeyPressEventArgs e)
+        private void part_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (!char.IsControl(e.KeyChar)
                 && !char.IsDigit(e.KeyChar))
@@ -359,7 +359,7 @@ namespace BulkTap3
             }
         }
 
-        private void Column2_KeyPress(object sender, KeyPressEventArgs e)
+        private void start_sqe_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (!char.IsControl(e.KeyChar)
                 && !char.IsDigit(e.KeyChar)
