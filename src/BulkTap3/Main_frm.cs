@@ -623,7 +623,7 @@ namespace BulkTap3
             M_branch_tree.Nodes.Clear();
             M_branch_tree.Nodes.Add(functions.Main_Tree(filename));
             M_branch_tree.ExpandAll();
-            Findfrm.TreeNode(M_branch_tree, B_tree, Opend_Filename, ChangesList);
+            Findfrm.Set_Trees(M_branch_tree, B_tree, Opend_Filename, ChangesList);
         }
 
         private void openToolStripMenuItem_Click(object sender, EventArgs e)

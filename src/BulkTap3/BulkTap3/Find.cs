@@ -36,7 +36,7 @@ namespace BulkTap3
             InitializeComponent();
             
         }
-        public void TreeNode(TreeView maintree,TreeView branchtree,string Opened_filename, List<functions.Changes> ChangeList)
+        public void Set_Trees(TreeView maintree,TreeView branchtree,string Opened_filename, List<functions.Changes> ChangeList)
         {
             main_tree = maintree;
             branch_tree = branchtree;
