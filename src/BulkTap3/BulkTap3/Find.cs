@@ -27,7 +27,7 @@ namespace BulkTap3
         private MetroFramework.Controls.MetroButton removebtn;
         private MetroFramework.Controls.MetroButton replaceallbtn;
         private MetroFramework.Controls.MetroButton removealltbn;
-        private MetroFramework.Controls.MetroButton metroButton1;
+        private MetroFramework.Controls.MetroButton cancelbtn;
         private int next = 0;
         private System.ComponentModel.IContainer components = null;
 
@@ -312,7 +312,7 @@ namespace BulkTap3
 
         }
 
-        private void metroButton1_Click(object sender, EventArgs e)
+        private void cancelbtn_Click(object sender, EventArgs e)
         {
             this.Hide();
         }
@@ -341,7 +341,7 @@ namespace BulkTap3
             this.removebtn = new MetroFramework.Controls.MetroButton();
             this.replaceallbtn = new MetroFramework.Controls.MetroButton();
             this.removealltbn = new MetroFramework.Controls.MetroButton();
-            this.metroButton1 = new MetroFramework.Controls.MetroButton();
+            this.cancelbtn = new MetroFramework.Controls.MetroButton();
             this.SuspendLayout();
             // 
             // label4
@@ -767,14 +767,14 @@ namespace BulkTap3
             this.removealltbn.Text = "Remove all";
             this.removealltbn.Click += new System.EventHandler(this.removealltbn_Click);
             // 
-            // metroButton1
+            // cancelbtn
             // 
-            this.metroButton1.Location = new System.Drawing.Point(104, 176);
-            this.metroButton1.Name = "metroButton1";
-            this.metroButton1.Size = new System.Drawing.Size(86, 23);
-            this.metroButton1.TabIndex = 33;
-            this.metroButton1.Text = "Cancel";
-            this.metroButton1.Click += new System.EventHandler(this.metroButton1_Click);
+            this.cancelbtn.Location = new System.Drawing.Point(104, 176);
+            this.cancelbtn.Name = "cancelbtn";
+            this.cancelbtn.Size = new System.Drawing.Size(86, 23);
+            this.cancelbtn.TabIndex = 33;
+            this.cancelbtn.Text = "Cancel";
+            this.cancelbtn.Click += new System.EventHandler(this.cancelbtn_Click);
             // 
             // Find
             // 
@@ -783,7 +783,7 @@ namespace BulkTap3
             this.BackColor = System.Drawing.Color.FromArgb(235, 235, 235);
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.ClientSize = new System.Drawing.Size(211, 279);
-            this.Controls.Add(this.metroButton1);
+            this.Controls.Add(this.cancelbtn);
             this.Controls.Add(this.removealltbn);
             this.Controls.Add(this.replaceallbtn);
             this.Controls.Add(this.removebtn);
