@@ -414,15 +414,13 @@ namespace BulkTap3
             string[] sFile =
           (string[])e.Data.GetData(DataFormats.FileDrop, false);
 
-            int i;
-
             Point location = new Point(e.X, e.Y);
             location = merge_tree.PointToClient(location);
 
             merge_tree.SelectedNode = merge_tree.GetNodeAt(location);
             if (merge_tree.SelectedNode != null)
             {
-                for (i = 0; i < sFile.Length; i++)
+                for (int i = 0; i < sFile.Length; i++)
                     merge_tree.SelectedNode.Nodes.Add(sFile[i]).Checked = true;
                 merge_tree.SelectedNode.Checked = true;
             }
@@ -495,7 +493,7 @@ namespace BulkTap3
                         size = fi.Length / 1024;
                     string direct = Path.GetDirectoryName(sFile[i]);
 
-                    string[] row ={ fileName, (direct), size + " Kb" };
+                    string[] row ={ fileName, direct, size + " Kb" };
 
                     ListViewItem newitem = new ListViewItem(row);
                     newitem.Checked = true;

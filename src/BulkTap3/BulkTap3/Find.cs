@@ -182,8 +182,7 @@ namespace BulkTap3
 
             if (dr == System.Windows.Forms.DialogResult.Yes)
             {
-                int i;
-                for (i = 0; i < Found_nodes.Count; i++)
+                for (int i = 0; i < Found_nodes.Count; i++)
                 {
 
                     main_tree.SelectedNode = Found_nodes[i];
@@ -281,8 +280,7 @@ namespace BulkTap3
 
         private void removealltbn_Click(object sender, EventArgs e)
         {
-            int i;
-            for (i = 0; i < Found_nodes.Count; i++)
+            for (int i = 0; i < Found_nodes.Count; i++)
             {
 
                 main_tree.SelectedNode = Found_nodes[i];
